@@ -18,11 +18,11 @@ namespace FacturacionElectronica
 	{
 		#region Las variables globales
 		/// <summary>
-		/// Token del timbrado; ningún procedimiento de aquí lo lee.
+		/// Token del timbrado.
 		/// </summary>
 		public static string gsTokenTimbre="";
 		/// <summary>
-		/// Ruta de runhide, que ejecuta openssl y xsltproc.
+		/// Ruta de runhide.
 		/// </summary>
 		public static string gsPathRunhideExe="";
 		/// <summary>
@@ -34,15 +34,15 @@ namespace FacturacionElectronica
 		/// </summary>
 		public static string gsPathXsltprocExe="";
 		/// <summary>
-		/// Ruta de la hoja XSLT de la cadena original (cadenaoriginal_3_3.xslt del SAT).
+		/// Ruta de cadenaoriginal_3_3.xslt del SAT.
 		/// </summary>
 		public static string gsPathCadenaOriginalXslt="";
 		/// <summary>
-		/// Ruta de la llave privada (.key, PKCS#8 DER cifrada).
+		/// Ruta de la llave privada (.key).
 		/// </summary>
 		public static string gsPathCertificadoKey="";
 		/// <summary>
-		/// Ruta de la llave privada en PEM; Sellar la genera cuando no existe.
+		/// Ruta de la llave privada en PEM.
 		/// </summary>
 		public static string gsPathCertificadoKeyPem="";
 		/// <summary>
@@ -77,7 +77,7 @@ namespace FacturacionElectronica
 		}
 
 		/// <summary>
-		/// Escribe en sRutaCadenaOriginalTxt la cadena original del CFDI sRutaCFDXmlSAT33; True cuando se escribió.
+		/// Escribe la cadena original del CFDI; True cuando se escribió.
 		/// </summary>
 		[ProcedureWDL(1872640938315742502L)]
 		public static bool Genera_CadenaOriginal(string sRutaCadenaOriginalTxt,string sRutaCFDXmlSAT33)
@@ -86,7 +86,7 @@ namespace FacturacionElectronica
 		}
 
 		/// <summary>
-		/// El sello (SHA-256 con la llave PEM sRutaCertificadoSello) de la cadena original, en base64; "" cuando no se pudo hacer.
+		/// El sello de la cadena original en base64, o "".
 		/// </summary>
 		[ProcedureWDL(1872640938315808069L)]
 		public static string Genera_Sello(string sRutaCertificadoSello,string sRutaCadenaOriginalTxt)
@@ -104,7 +104,7 @@ namespace FacturacionElectronica
 		}
 
 		/// <summary>
-		/// Escribe en sRutaXMLSellado el CFDI sRutaCFDXmlSAT con su sello y devuelve el sello; "" sin escribir nada cuando no hay sello.
+		/// Escribe el CFDI sellado y devuelve el sello, o "" sin escribir nada.
 		/// </summary>
 		[ProcedureWDL(1872640938315939203L)]
 		public static string Sellar(string sRutaXMLSellado,string sRutaCFDXmlSAT,string sVersion)
@@ -126,7 +126,7 @@ namespace FacturacionElectronica
 		}
 
 		/// <summary>
-		/// Escribe en sRutaKeyPem la llave gsPathCertificadoKey en PEM; False cuando la contraseña no la abre.
+		/// Escribe la llave gsPathCertificadoKey en PEM; False cuando la contraseña no la abre.
 		/// </summary>
 		[ProcedureWDL(1872913333730419378L)]
 		public static bool Genera_KeyPem(string sRutaKeyPem,string sLlaveClave)
@@ -150,7 +150,7 @@ namespace FacturacionElectronica
 		}
 
 		/// <summary>
-		/// El texto con cada carácter raro (tabuladores, saltos de línea y | entre ellos) cambiado por un espacio, sin espacios repetidos ni en los extremos.
+		/// El texto con cada carácter raro (| entre ellos) cambiado por un espacio, sin espacios de más.
 		/// </summary>
 		[ProcedureWDL(1984285426307983752L)]
 		public static string QuitarCaracteresRaros(string sDescripcion)
@@ -167,8 +167,138 @@ namespace FacturacionElectronica
 		{
 			return(Regex.IsMatch(sRFC.Trim().ToUpperInvariant(),"^[A-Z&Ñ]{3,4}[0-9]{2}(0[1-9]|1[012])(0[1-9]|[12][0-9]|3[01])[A-Z0-9]{2}[0-9A]\\z")?1:0);
 		}
+
+		/// <summary>
+		/// Timbra en producción el CFDI sellado, escribe el timbrado y devuelve su UUID, o "Error: …".
+		/// </summary>
+		[ProcedureWDL(1875174698436162413L)]
+		public static string Timbrar(string sPAC,string sRutaXMLTimbrado,string sRutaXMLSellado,string sVersionCFDI)
+		{
+			return((string)oConPAC(sPAC,()=>sTimbra(false,sRutaXMLTimbrado,sRutaXMLSellado,sVersionCFDI)));
+		}
+
+		/// <summary>
+		/// Como Timbrar, en el ambiente de pruebas.
+		/// </summary>
+		[ProcedureWDL(1872640938316004771L)]
+		public static string Timbrar_Test(string sPAC,string sRutaXMLTimbrado,string sRutaXMLSellado,string sVersionCFDI)
+		{
+			return((string)oConPAC(sPAC,()=>sTimbra(true,sRutaXMLTimbrado,sRutaXMLSellado,sVersionCFDI)));
+		}
+
+		/// <summary>
+		/// Cancela en producción el UUID con el PFX; True, o "Error: …".
+		/// </summary>
+		[ProcedureWDL(1881885906958164283L)]
+		public static object Cancelar(string sPAC,string sUuud,string sRFCEmisor)
+		{
+			return(oConPAC(sPAC,()=>oCancela(false,sUuud,sRFCEmisor)));
+		}
+
+		/// <summary>
+		/// Como Cancelar, en el ambiente de pruebas, con su emisor AAA010101AAA.
+		/// </summary>
+		[ProcedureWDL(1881886181836134376L)]
+		public static object Cancelar_Test(string sPAC,string sUuud)
+		{
+			return(oConPAC(sPAC,()=>oCancela(true,sUuud,"AAA010101AAA")));
+		}
+
+		/// <summary>
+		/// Cancela un folio con el certificado y la llave en PEM; {estatus_uuid, mensaje}, o {"Error", motivo}.
+		/// </summary>
+		[ProcedureWDL(1984279975994395948L)]
+		public static string[] Cancelar_BuzonTimbox(string sRFCEmisor,string sRFCReceptor,string sUUID,decimal cyTotal,string sCerpem,string sKeypem,string sMotivo,string sFolioSustituto)
+		{
+			try
+			{
+				XElement xFolio=new XElement("folio",new XElement("uuid",sUUID),new XElement("rfc_receptor",sRFCReceptor),new XElement("total",cyTotal),new XElement("motivo",sMotivo),new XElement("folio_sustituto",sFolioSustituto));
+				xFolio=xLlamaTimbox(false,"/cancelacion/action","cancelar_cfdi",new XElement("rfc_emisor",sRFCEmisor),new XElement("folios",xFolio),new XElement("cert_pem",sCerpem),new XElement("llave_pem",sKeypem))
+					.Element("cancelar_cfdi_result").Element("folios_cancelacion").Element("folio");
+				return(new string[]{(string)xFolio.Element("estatus_uuid"),(string)xFolio.Element("mensaje")});
+			}
+			catch(Exception e)
+			{
+				return(new string[]{"Error",e.Message});
+			}
+		}
+
+		/// <summary>
+		/// El estatus del CFDI en el SAT: {codigo_estatus, estado, es_cancelable, estatus_cancelacion}, o {"Error", motivo}.
+		/// </summary>
+		[ProcedureWDL(1984289661145872109L)]
+		public static string[] Consultar_Estatus_Timbox(string sUUid,string sRFCEmisor,string sRFCReceptor,decimal cyTotal)
+		{
+			try
+			{
+				XElement xResultado=xLlamaTimbox(false,"/cancelacion/action","consultar_estatus",new XElement("uuid",sUUid),new XElement("rfc_emisor",sRFCEmisor),new XElement("rfc_receptor",sRFCReceptor),new XElement("total",cyTotal))
+					.Element("consultar_estatus_result");
+				return(new string[]{"codigo_estatus","estado","es_cancelable","estatus_cancelacion"}.Select(sNombre=>(string)xResultado.Element(sNombre)).ToArray());
+			}
+			catch(Exception e)
+			{
+				return(new string[]{"Error",e.Message});
+			}
+		}
 		#endregion
 		#region Los procedimientos privados
+
+		/// <summary>
+		/// Hace el trámite con el PAC; solo TIMBOX está soportado. Un error vuelve como "Error: " y su mensaje.
+		/// </summary>
+		static object oConPAC(string sPAC,Func<object> fTramite)
+		{
+			if(sPAC!="TIMBOX")
+			{
+				return("Error: PAC no soportado: "+sPAC);
+			}
+			try
+			{
+				return(fTramite());
+			}
+			catch(Exception e)
+			{
+				return("Error: "+e.Message);
+			}
+		}
+
+		static string sTimbra(bool bPruebas,string sRutaXMLTimbrado,string sRutaXMLSellado,string sVersionCFDI)
+		{
+			string sXml=xLlamaTimbox(bPruebas,"/timbrado_cfdi"+Regex.Replace(sVersionCFDI,"[^0-9]","")+"/action","timbrar_cfdi",new XElement("sxml",Convert.ToBase64String(File.ReadAllBytes(sRutaXMLSellado))))
+				.Element("timbrar_cfdi_result").Element("xml").Value;
+			string sUUID=XDocument.Parse(sXml).Descendants(XName.Get("TimbreFiscalDigital","http://www.sat.gob.mx/TimbreFiscalDigital")).First().Attribute("UUID").Value;
+			File.WriteAllText(sRutaXMLTimbrado,sXml);
+			return(sUUID);
+		}
+
+		static object oCancela(bool bPruebas,string sUuud,string sRFCEmisor)
+		{
+			XElement xComprobante=xLlamaTimbox(bPruebas,"/timbrado_cfdi33/action","cancelar_cfdi",new XElement("rfcemisor",sRFCEmisor),new XElement("uuids",new XElement("uuid",sUuud)),
+				new XElement("pfxbase64",Convert.ToBase64String(File.ReadAllBytes(gsPathPFXCancenacion))),new XElement("pfxpassword",gsPassPFXCancenacion))
+				.Element("cancelar_cfdi_result").Element("comprobantes_cancelados").Element("comprobante");
+			string sEstatus=(string)xComprobante.Element("estatus");
+			return(sEstatus=="201"||sEstatus=="202"?true:"Error: "+sEstatus);
+		}
+
+		/// <summary>
+		/// Llama la operación SOAP sOperacion de Timbox (producción o pruebas; TIMBOX_URL y TIMBOX_URL_PRUEBAS las
+		/// reemplazan) con las credenciales y tabParametros; devuelve el elemento de la respuesta, o lanza el faultstring.
+		/// </summary>
+		static XElement xLlamaTimbox(bool bPruebas,string sRuta,string sOperacion,params XElement[] tabParametros)
+		{
+			XNamespace nsSoap="http://schemas.xmlsoap.org/soap/envelope/";
+			string sBase=Environment.GetEnvironmentVariable(bPruebas?"TIMBOX_URL_PRUEBAS":"TIMBOX_URL")??(bPruebas?"https://staging.ws.timbox.com.mx":"https://sistema.timbox.com.mx");
+			XElement xOperacion=new XElement(XName.Get(sOperacion,"urn:WashOut"),new XElement("username",sTIMBOX_Usuario),new XElement("password",sTIMBOX_Password),tabParametros);
+			string sSobre=new XDocument(new XElement(nsSoap+"Envelope",new XElement(nsSoap+"Body",xOperacion))).ToString();
+			using HttpClient oCliente=new HttpClient();
+			HttpResponseMessage oRespuesta=oCliente.PostAsync(sBase.TrimEnd('/')+sRuta,new StringContent(sSobre,Encoding.UTF8,"text/xml")).GetAwaiter().GetResult();
+			XElement xRespuesta=XDocument.Parse(oRespuesta.Content.ReadAsStringAsync().GetAwaiter().GetResult()).Root.Element(nsSoap+"Body").Elements().First();
+			if(xRespuesta.Name.LocalName=="Fault")
+			{
+				throw new Exception((string)xRespuesta.Element("faultstring"));
+			}
+			return(xRespuesta);
+		}
 		/// <summary>
 		/// Ejecuta sPrograma con sus argumentos a través de runhide y devuelve su código de salida.
 		/// </summary>
