@@ -242,7 +242,6 @@ namespace FacturacionElectronica
 		}
 		#endregion
 		#region Los procedimientos privados
-
 		/// <summary>
 		/// Hace el trámite con el PAC; solo TIMBOX está soportado. Un error vuelve como "Error: " y su mensaje.
 		/// </summary>
@@ -299,6 +298,7 @@ namespace FacturacionElectronica
 			}
 			return(xRespuesta);
 		}
+
 		/// <summary>
 		/// Ejecuta sPrograma con sus argumentos a través de runhide y devuelve su código de salida.
 		/// </summary>
