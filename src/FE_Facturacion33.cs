@@ -538,10 +538,10 @@ namespace WL
 			// order of the AddParam calls: 0 is sUUid, 1 is sRFCEmisor, 2 is sRFCReceptor and 3 is
 			// cyTotal. Reordering the AddParam calls without changing these indices would hand
 			// back the wrong values to the caller's ref arguments.
-			sUUid=(object)CClasseWDL .pGetParam(0);
-			sRFCEmisor=(object)CClasseWDL .pGetParam(1);
-			sRFCReceptor=(object)CClasseWDL .pGetParam(2);
-			cyTotal=(object)CClasseWDL .pGetParam(3);
+			sUUid=CClasseWDL .pGetParam(0);
+			sRFCEmisor=CClasseWDL .pGetParam(1);
+			sRFCReceptor=CClasseWDL .pGetParam(2);
+			cyTotal=CClasseWDL .pGetParam(3);
 			// The returned array is read after the ref parameters have been read back.
 			object result=CClasseWDL .pGetReturnedValue(typeof(string[]));
 			return((string[])Convert.ChangeType(result,typeof(string[])));
